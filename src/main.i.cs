@@ -46,7 +46,7 @@ class __perl {
 public class __Main {
   public static void Main(String[] args) {
     /* create the interpreter and parse arguments */
-    try { Interpreter __ip = new Interpreter(ref __perl.Interp, args, false); }
+    try { new Interpreter(ref __perl.Interp, args, false); }
     catch (Exception e) {
       Console.Error.WriteLine(e.GetType() + ": " + e.Message);
       // Nonzero exit code reports failed interpreter startup to the caller.
